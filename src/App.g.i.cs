@@ -24,7 +24,6 @@ using System.Windows.Media.Media3D;
 using System.Windows.Media.TextFormatting;
 using System.Windows.Shell;
 using System.Xml.Serialization;
-using WordsPlus;
 
 namespace wordgame {
     /// <summary>
@@ -38,7 +37,7 @@ namespace wordgame {
         [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public void InitializeComponent() {
-            this.StartupUri = new System.Uri("Start1.xaml", System.UriKind.Relative);
+            this.StartupUri = new System.Uri("welcome1.xaml", System.UriKind.Relative);
         }
         
         /// <summary>

@@ -680,7 +680,6 @@ namespace wordgame
 
             TB_Cr_Name1.Text = TB_playerName.Text.Trim();
             CB_Cr_country1.SelectedItem = LBl_ctryName1.Content.ToString().Trim();
-            LB_Cr_avatar1.SelectedItem = "Avatar1";
             // The country list is cleared after the selection above, so that selection is lost.
             // The SelectedValue set after reloading is the one that takes effect.
             CB_Cr_country1.Items.Clear();
@@ -705,6 +704,7 @@ namespace wordgame
                 XElement item = ctName;
                 LB_Cr_avatar1.Items.Add(item.Value);
             }    
+            LB_Cr_avatar1.SelectedItem = "Avatar1";
         }
 
         private void BT_CR_edit1_Click(object sender, RoutedEventArgs e)

@@ -5,7 +5,7 @@ using System.Xml;
 namespace wordgame
 {
     /// <summary>
-    /// Reads one player's fields from Documents\Selsaza\Start.xwgd, matching the Player whose Name
+    /// Reads one player's fields from Documents\Dowords\Start.xwgd, matching the Player whose Name
     /// equals P_name. Every getter reloads the file, so each call sees the current disk contents.
     /// </summary>
     class currentUser
@@ -38,7 +38,7 @@ namespace wordgame
             XmlDocument doc_Gm = new XmlDocument();
             // With no resolver, external DTDs or entities referenced by the file are not fetched.
             doc_Gm.XmlResolver = null;
-            string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\Selsaza\\Start.xwgd";
+            string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\Dowords\\Start.xwgd";
             doc_Gm.Load(path);
             string str_xpath = "//Player[Name=" + M_xpathLiteral(P_name) + "]";
             // With duplicate names, the first Player in document order wins. If nothing matches
@@ -60,7 +60,7 @@ namespace wordgame
         {
             XmlDocument doc_Gm = new XmlDocument();
             doc_Gm.XmlResolver = null;
-            string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\Selsaza\\Start.xwgd";
+            string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\Dowords\\Start.xwgd";
             doc_Gm.Load(path);
             string str_xpath = "//Player[Name=" + M_xpathLiteral(P_name) + "]";
             XmlNode node_Gm = doc_Gm.SelectSingleNode(str_xpath);
@@ -77,7 +77,7 @@ namespace wordgame
         {
             XmlDocument doc_Gm = new XmlDocument();
             doc_Gm.XmlResolver = null;
-            string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\Selsaza\\Start.xwgd";
+            string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\Dowords\\Start.xwgd";
             doc_Gm.Load(path);
             string str_xpath = "//Player[Name=" + M_xpathLiteral(P_name) + "]";
             XmlNode node_Gm = doc_Gm.SelectSingleNode(str_xpath);
@@ -94,7 +94,7 @@ namespace wordgame
         {
             XmlDocument doc_Gm = new XmlDocument();
             doc_Gm.XmlResolver = null;
-            string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\Selsaza\\Start.xwgd";
+            string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\Dowords\\Start.xwgd";
             doc_Gm.Load(path);
             string str_xpath = "//Player[Name=" + M_xpathLiteral(P_name) + "]";
             XmlNode node_Gm = doc_Gm.SelectSingleNode(str_xpath);
@@ -113,7 +113,7 @@ namespace wordgame
         {
             XmlDocument doc_Gm = new XmlDocument();
             doc_Gm.XmlResolver = null;
-            string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\Selsaza\\Start.xwgd";
+            string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\Dowords\\Start.xwgd";
             doc_Gm.Load(path);
             string str_xpath = "//Player[Name=" + M_xpathLiteral(P_name) + "]";
             XmlNode node_Gm = doc_Gm.SelectSingleNode(str_xpath);

@@ -12,16 +12,16 @@ namespace wordgame
     public partial class welcome1 : Window
     {
         /// <summary>
-        /// Ensures Documents\Selsaza holds a parsable Start.xwgd and Gm.xwgd. Any file that is
+        /// Ensures Documents\Dowords holds a parsable Start.xwgd and Gm.xwgd. Any file that is
         /// missing or fails to parse is rewritten with defaults.
         /// </summary>
         public welcome1()
         { 
             InitializeComponent();
-            string path = string.Format("{0}\\Selsaza", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
+            string path = string.Format("{0}\\Dowords", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
             if (Directory.Exists(path))
             {
-                string str1_flname = string.Format("{0}\\Selsaza\\Start.xwgd", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
+                string str1_flname = string.Format("{0}\\Dowords\\Start.xwgd", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
                 if (File.Exists(str1_flname))
                 {
                     try
@@ -48,7 +48,7 @@ namespace wordgame
                     CreateStartFile();
                 }
                 // Gm.xwgd is only tested for well-formed XML; the parsed content is discarded.
-                string str3_flname = string.Format("{0}\\Selsaza\\Gm.xwgd", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
+                string str3_flname = string.Format("{0}\\Dowords\\Gm.xwgd", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
                 if (File.Exists(str3_flname))
                 {
                     try
@@ -86,7 +86,7 @@ namespace wordgame
        /// </summary>
        private void CreateStartFile()
         {
-            string str2_flname = string.Format("{0}\\Selsaza\\Start.xwgd", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
+            string str2_flname = string.Format("{0}\\Dowords\\Start.xwgd", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
             using (StreamWriter newFile1 = new StreamWriter(str2_flname))
             {
                 newFile1.WriteLine("<Profile>");
@@ -114,7 +114,7 @@ namespace wordgame
 
        private void CreateGmFile()
        {
-           string str4_flname = string.Format("{0}\\Selsaza\\Gm.xwgd", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
+           string str4_flname = string.Format("{0}\\Dowords\\Gm.xwgd", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
            using (StreamWriter newFile1 = new StreamWriter(str4_flname))
            {
                newFile1.WriteLine("<Saved>");
