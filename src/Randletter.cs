@@ -13,10 +13,9 @@ namespace wordgame
             //Variable declartion
             string ret_value = "";
             string[] rand_let = new string[10];
-            // The seed ranges from 0 to 23+59+59+999 = 1140, so only 1141 sequences exist. Calls
-            // with the same time sum return the same string. h++ passes h before it is
-            // incremented.
-            int h = DateTime.Now.Hour + DateTime.Now.Minute + DateTime.Now.Second + DateTime.Now.Millisecond;
+            // The seed is the clock's ticks, so rounds dealt at different times get different
+            // letters. h++ passes h before it is incremented.
+            int h = (int)DateTime.Now.Ticks;
             Random ran = new Random(h++);
             int rndgen, i;
             string genvalue;

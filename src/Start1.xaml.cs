@@ -236,8 +236,7 @@ namespace wordgame
         {
             TB_Cr_Name1.Text = "";
             // The countries are cleared and reloaded on every open, so repeated opens do not
-            // duplicate entries. The avatar list is not cleared and gains a new copy of the IDs
-            // each time.
+            // duplicate entries. The avatar list is filled only while it is empty.
             CB_Cr_country1.Items.Clear();
             BT_createprofile1.IsEnabled = false;
             BT_deleteprofile1.IsEnabled = false;
@@ -271,6 +270,7 @@ namespace wordgame
 
             XDocument xxDoc = XDocument.Load("avatar.xwgd");
             IEnumerable<XElement> ctav = from Player in xxDoc.Descendants("Avatar") let CtName = Player.Element("ID") select CtName;
+            if (LB_Cr_avatar1.Items.Count == 0)
             foreach (XElement ctName in ctav)
             {
                 XElement item = ctName;
@@ -696,15 +696,16 @@ namespace wordgame
 
             // Avatar Selected
             XDocument xxDoc = XDocument.Load("avatar.xwgd");
-            // The avatar list is not cleared before this reload, so it gains another copy of the
-            // IDs on each edit.
+            // The avatar list is filled only while it is empty, so it never holds an ID twice.
             IEnumerable<XElement> ctav = from Player in xxDoc.Descendants("Avatar") let CtName = Player.Element("ID") select CtName;
+            if (LB_Cr_avatar1.Items.Count == 0)
             foreach (XElement ctName in ctav)
             {
                 XElement item = ctName;
                 LB_Cr_avatar1.Items.Add(item.Value);
             }    
-            LB_Cr_avatar1.SelectedItem = "Avatar1";
+            // The profile's own avatar, as its image shows it, so Save keeps it.
+            LB_Cr_avatar1.SelectedItem = System.IO.Path.GetFileNameWithoutExtension(((BitmapImage)IM_playerSelected1.Source).UriSource.OriginalString);
         }
 
         private void BT_CR_edit1_Click(object sender, RoutedEventArgs e)

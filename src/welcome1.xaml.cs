@@ -21,6 +21,7 @@ namespace wordgame
             string path = string.Format("{0}\\Dowords", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
             if (Directory.Exists(path))
             {
+                bool parsed = false;
                 string str1_flname = string.Format("{0}\\Dowords\\Start.xwgd", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
                 if (File.Exists(str1_flname))
                 {
@@ -31,10 +32,9 @@ namespace wordgame
                         // Load() is the method to open an XML document from disk.
                        doc = XDocument.Load(str1_flname);
 
-                       // This runs inside the constructor, before this window is shown, and the
-                       // Gm.xwgd check below still runs afterwards. Any exception thrown by
-                       // startgame is also caught below and overwrites Start.xwgd.
-                       startgame();
+                       // startgame runs after the Gm.xwgd check below and outside this try, so
+                       // an error in the main window doesn't overwrite Start.xwgd.
+                       parsed = true;
                     }
                     catch (Exception)
                     {
@@ -68,6 +68,10 @@ namespace wordgame
                 else
                 {
                     CreateGmFile();
+                }
+                if (parsed)
+                {
+                    startgame();
                 }
             }
             else
@@ -110,6 +114,7 @@ namespace wordgame
             LB_timer1.Content = "0";
             dispatcherTimer.Interval = new TimeSpan(0, 0, 1);
             dispatcherTimer.Start();
+            this.Closed += delegate { dispatcherTimer.Stop(); };
         }
 
        private void CreateGmFile()
@@ -126,6 +131,7 @@ namespace wordgame
            LB_timer1.Content = "0";
            dispatcherTimer.Interval = new TimeSpan(0, 0, 1);
            dispatcherTimer.Start();
+           this.Closed += delegate { dispatcherTimer.Stop(); };
        }
         /// <summary>
         /// The bar shows the count before it is incremented; with one timer, the 16th tick shows
