@@ -51,87 +51,80 @@ return "concat('" + value.Replace("'", "',\"'\",'") + "')";
 /// </summary>
 public int M_getLevel()
 {
-System.Xml.XmlDocument load = new System.Xml.XmlDocument();
+XmlDocument doc = new XmlDocument();
 // Turns off resolution of external entities and DTDs while the data file loads.
-load.XmlResolver = null;
-load.Load("resp.xwgd");
+doc.XmlResolver = null;
+doc.Load("resp.xwgd");
 
 // Picks the first Opp whose Name child equals P_name. If none matches, the node is null and
 // OuterXml on the next step throws NullReferenceException.
-System.Xml.XmlNode selectSingleNode = load.SelectSingleNode("//Opp[Name=" + XPathLiteral(P_name) + "]");
+XmlNode oppNode = doc.SelectSingleNode("//Opp[Name=" + XPathLiteral(P_name) + "]");
 
-System.Xml.XmlDocument loadXml = new System.Xml.XmlDocument();
+XmlDocument oppDoc = new XmlDocument();
 
 // Reloading the matched node as its own document keeps the "//Level" search below inside this
 // opponent only, not the whole file.
-loadXml.LoadXml(selectSingleNode.OuterXml);
+oppDoc.LoadXml(oppNode.OuterXml);
 
-System.Xml.XmlNode names = loadXml.SelectSingleNode("//Level");
+XmlNode node = oppDoc.SelectSingleNode("//Level");
 
 // Throws FormatException if Level is not a whole number. Every getter here also throws if the
 // opponent has no such child element.
-int result = System.Convert.ToInt32(names.InnerText);
-
-return result;
+return Convert.ToInt32(node.InnerText);
 
 }
 
 public string M_getFlag()
 {
-System.Xml.XmlDocument load = new System.Xml.XmlDocument();
-load.XmlResolver = null;
-load.Load("resp.xwgd");
+XmlDocument doc = new XmlDocument();
+doc.XmlResolver = null;
+doc.Load("resp.xwgd");
 
-System.Xml.XmlNode selectSingleNode = load.SelectSingleNode("//Opp[Name=" + XPathLiteral(P_name) + "]");
+XmlNode oppNode = doc.SelectSingleNode("//Opp[Name=" + XPathLiteral(P_name) + "]");
 
-System.Xml.XmlDocument loadXml = new System.Xml.XmlDocument();
+XmlDocument oppDoc = new XmlDocument();
 
-loadXml.LoadXml(selectSingleNode.OuterXml);
+oppDoc.LoadXml(oppNode.OuterXml);
 
-System.Xml.XmlNode names = loadXml.SelectSingleNode("//Flag");
+XmlNode node = oppDoc.SelectSingleNode("//Flag");
 
-string result = System.Convert.ToString(names.InnerText);
-
-return result;
+return node.InnerText;
 
 }
 
 public string M_getImage()
 {
-System.Xml.XmlDocument load = new System.Xml.XmlDocument();
-load.XmlResolver = null;
-load.Load("resp.xwgd");
+XmlDocument doc = new XmlDocument();
+doc.XmlResolver = null;
+doc.Load("resp.xwgd");
 
-System.Xml.XmlNode selectSingleNode = load.SelectSingleNode("//Opp[Name=" + XPathLiteral(P_name) + "]");
+XmlNode oppNode = doc.SelectSingleNode("//Opp[Name=" + XPathLiteral(P_name) + "]");
 
-System.Xml.XmlDocument loadXml = new System.Xml.XmlDocument();
+XmlDocument oppDoc = new XmlDocument();
 
-loadXml.LoadXml(selectSingleNode.OuterXml);
+oppDoc.LoadXml(oppNode.OuterXml);
 
-System.Xml.XmlNode names = loadXml.SelectSingleNode("//Image");
+XmlNode node = oppDoc.SelectSingleNode("//Image");
 
-string result = System.Convert.ToString(names.InnerText);
-return result;
+return node.InnerText;
 
 }
 
 public string M_getEd()
 {
-System.Xml.XmlDocument load = new System.Xml.XmlDocument();
-load.XmlResolver = null;
-load.Load("resp.xwgd");
+XmlDocument doc = new XmlDocument();
+doc.XmlResolver = null;
+doc.Load("resp.xwgd");
 
-System.Xml.XmlNode selectSingleNode = load.SelectSingleNode("//Opp[Name=" + XPathLiteral(P_name) + "]");
+XmlNode oppNode = doc.SelectSingleNode("//Opp[Name=" + XPathLiteral(P_name) + "]");
 
-System.Xml.XmlDocument loadXml = new System.Xml.XmlDocument();
+XmlDocument oppDoc = new XmlDocument();
 
-loadXml.LoadXml(selectSingleNode.OuterXml);
+oppDoc.LoadXml(oppNode.OuterXml);
 
-System.Xml.XmlNode names = loadXml.SelectSingleNode("//Ed");
+XmlNode node = oppDoc.SelectSingleNode("//Ed");
 
-string result = System.Convert.ToString(names.InnerText);
-
-return result;
+return node.InnerText;
 
 }
 
