@@ -58,8 +58,8 @@ namespace wordgame
             // LOADING XML DOCUMENT
             XDocument gdoc = XDocument.Load(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Dowords\\Gm.xwgd");
 
-            IEnumerable<XElement> allOppName = from Game in gdoc.Descendants("Game") let GmName = Game.Element("Name") select GmName;
-            foreach (XElement gmName in allOppName)
+            IEnumerable<XElement> allGameName = from Game in gdoc.Descendants("Game") let GmName = Game.Element("Name") select GmName;
+            foreach (XElement gmName in allGameName)
             {
                 LBx_savedGames1.Items.Add(gmName.Value);
             }
@@ -102,7 +102,7 @@ namespace wordgame
             // LOADING XML DOCUMENT
             XDocument respdoc = XDocument.Load("resp.xwgd");
 
-            IEnumerable<XElement> allOpponent = from Player in respdoc.Descendants("Opp") let ProfileName = Player.Element("Name") select ProfileName;
+            IEnumerable<XElement> allOpponent = from Opp in respdoc.Descendants("Opp") let ProfileName = Opp.Element("Name") select ProfileName;
             foreach (XElement oppName in allOpponent)
             {
                 LBx_oppList1.Items.Add(oppName.Value);
@@ -127,10 +127,10 @@ namespace wordgame
             }
 
             LB_levelOpp1.Visibility = Visibility.Visible;
-            this.KeyDown += Window1_KeyDown;
+            this.KeyDown += Start1_KeyDown;
         }
 
-        void Window1_KeyDown(object sender, KeyEventArgs e)
+        void Start1_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.Key == Key.Escape)
                 this.Close();
@@ -259,7 +259,7 @@ namespace wordgame
 
             // Countries are listed by their "id" element (lower case), unlike avatars, which use
             // "ID". The id text also names the flag image file.
-            IEnumerable<XElement> ct = from Player in xDoc.Descendants("Country") let CtName = Player.Element("id") select CtName;
+            IEnumerable<XElement> ct = from Country in xDoc.Descendants("Country") let CtName = Country.Element("id") select CtName;
             foreach (XElement ctName in ct)
             {
                 XElement item = ctName;
@@ -269,7 +269,7 @@ namespace wordgame
             // GLOBAL SETTING
 
             XDocument xxDoc = XDocument.Load("avatar.xwgd");
-            IEnumerable<XElement> ctav = from Player in xxDoc.Descendants("Avatar") let CtName = Player.Element("ID") select CtName;
+            IEnumerable<XElement> ctav = from Avatar in xxDoc.Descendants("Avatar") let CtName = Avatar.Element("ID") select CtName;
             if (LB_Cr_avatar1.Items.Count == 0)
             foreach (XElement ctName in ctav)
             {
@@ -686,7 +686,7 @@ namespace wordgame
             // Country Selected
             XDocument xDoc = XDocument.Load("ctlist.xwgd");
 
-            IEnumerable<XElement> ct = from Player in xDoc.Descendants("Country") let CtName = Player.Element("id") select CtName;
+            IEnumerable<XElement> ct = from Country in xDoc.Descendants("Country") let CtName = Country.Element("id") select CtName;
             foreach (XElement ctName in ct)
             {
                 XElement item = ctName;
@@ -697,7 +697,7 @@ namespace wordgame
             // Avatar Selected
             XDocument xxDoc = XDocument.Load("avatar.xwgd");
             // The avatar list is filled only while it is empty, so it never holds an ID twice.
-            IEnumerable<XElement> ctav = from Player in xxDoc.Descendants("Avatar") let CtName = Player.Element("ID") select CtName;
+            IEnumerable<XElement> ctav = from Avatar in xxDoc.Descendants("Avatar") let CtName = Avatar.Element("ID") select CtName;
             if (LB_Cr_avatar1.Items.Count == 0)
             foreach (XElement ctName in ctav)
             {
@@ -819,9 +819,9 @@ namespace wordgame
 
             }
 
-            foreach (XElement level in varCountryName)
+            foreach (XElement country in varCountryName)
             {
-                XElement item = level;
+                XElement item = country;
                 LBl_ctryNameOpp1.Content = item.Value;
 
             }
@@ -977,20 +977,20 @@ namespace wordgame
                 int tot = cn.Count;
                 if (tot >= 1)
                 {
-                    String SelectedSavedGmae = LBx_savedGames1.SelectedItem.ToString();
+                    String SelectedSavedGame = LBx_savedGames1.SelectedItem.ToString();
 
                     //LOADING XML DOCUMENT
                     XDocument xDoc = XDocument.Load(path1);
 
 
-                    IEnumerable<XElement> varAvatar = from Gm in xDoc.Descendants("Game").Where((Gm) => Gm.Element("Name").Value.Equals(SelectedSavedGmae.Trim())) let ProfileName = Gm.Element("Name") select ProfileName;
+                    IEnumerable<XElement> varGame = from Gm in xDoc.Descendants("Game").Where((Gm) => Gm.Element("Name").Value.Equals(SelectedSavedGame.Trim())) let ProfileName = Gm.Element("Name") select ProfileName;
 
 
 
                         // SAVE NAME PARSE TO OPP
-                        foreach (XElement avatar in varAvatar)
+                        foreach (XElement game in varGame)
                         {
-                            XElement item = avatar;
+                            XElement item = game;
                             TB_oppname1.Text = item.Value;
                         }
                 }
@@ -1036,8 +1036,8 @@ namespace wordgame
                     {
                         // When the last save is gone, the window is rebuilt so load mode starts
                         // over with the empty-file state.
-                        Start1 stall = new Start1();
-                        stall.Show();
+                        Start1 start = new Start1();
+                        start.Show();
                         this.Close();
                     }
                 }
