@@ -117,13 +117,13 @@ namespace wordgame
                 // Setting Text on a non-editable ComboBox selects the item whose content matches,
                 // such as "60". A saved value that is not one of 30, 60, 90 or 120 leaves no item
                 // selected.
-                CB_setTimer1.Text = ((App)Application.Current).pv_timer.ToString();
+                CB_setTimer1.Text = ((App)Application.Current).pv_timer;
             }
 
             // SELECTED DEFAULT WIN POINT FOR START GAME
             if (Convert.ToInt32(((App)Application.Current).pv_winningPt) > 0)
             {
-                CB_setWinPt1.Text = ((App)Application.Current).pv_winningPt.ToString();
+                CB_setWinPt1.Text = ((App)Application.Current).pv_winningPt;
             }
 
             LB_levelOpp1.Visibility = Visibility.Visible;
@@ -177,12 +177,10 @@ namespace wordgame
                 IEnumerable<XElement> varFlag = from Player in xdoc.Descendants("Player").Where((Player) => Player.Element("Name").Value.Equals(SelectedPlayer.Trim())) let ProfileName = Player.Element("Flag") select ProfileName;
                 IEnumerable<XElement> varLevel = from Player in xdoc.Descendants("Player").Where((Player) => Player.Element("Name").Value.Equals(SelectedPlayer.Trim())) let ProfileName = Player.Element("Level") select ProfileName;
                 IEnumerable<XElement> varCountry = from Player in xdoc.Descendants("Player").Where((Player) => Player.Element("Name").Value.Equals(SelectedPlayer.Trim())) let ProfileName = Player.Element("Country") select ProfileName;
-                IEnumerable<XElement> varID = from Player in xdoc.Descendants("Player").Where((Player) => Player.Element("Name").Value.Equals(SelectedPlayer.Trim())) let ProfileName = Player.Element("ID") select ProfileName;
 
                 foreach (XElement avatar in varAvatar)
                 {
-                XElement item = avatar;
-                String x = item.Value;
+                String x = avatar.Value;
                 // The Avatar value is a path relative to the application, like
                 // "avatar\Avatar1.png", exactly as BT_Cr_Profile1_Click writes it.
                 IM_playerSelected1.Source = new BitmapImage(new Uri(x, UriKind.Relative));
@@ -191,27 +189,23 @@ namespace wordgame
 
                 foreach (XElement player in varPlayer)
                 {
-                XElement item = player;
-                TB_playerName.Text = item.Value;
+                TB_playerName.Text = player.Value;
                 }
 
                 foreach (XElement flag in varFlag)
                 {
-                XElement item = flag;
-                String x = item.Value;
+                String x = flag.Value;
                 IM_player_Flag1.Source = new BitmapImage(new Uri(x, UriKind.Relative));
                 }
 
                 foreach (XElement level in varLevel)
                 {
-                XElement item = level;
-                TB_playerLevel1.Text = item.Value;
+                TB_playerLevel1.Text = level.Value;
                 }
 
                 foreach (XElement country in varCountry)
                 {
-                XElement item = country;
-                LBl_ctryName1.Content = item.Value;
+                LBl_ctryName1.Content = country.Value;
                 }
                 
             }
@@ -262,8 +256,7 @@ namespace wordgame
             IEnumerable<XElement> ct = from Country in xDoc.Descendants("Country") let CtName = Country.Element("id") select CtName;
             foreach (XElement ctName in ct)
             {
-                XElement item = ctName;
-                CB_Cr_country1.Items.Add(item.Value);
+                CB_Cr_country1.Items.Add(ctName.Value);
             }
 
             // GLOBAL SETTING
@@ -273,8 +266,7 @@ namespace wordgame
             if (LB_Cr_avatar1.Items.Count == 0)
             foreach (XElement ctName in ctav)
             {
-                XElement item = ctName;
-                LB_Cr_avatar1.Items.Add(item.Value);
+                LB_Cr_avatar1.Items.Add(ctName.Value);
             }    
 
             
@@ -356,7 +348,7 @@ namespace wordgame
                 XmlElement twpElement = xmlDoc.CreateElement("TWp");
                
 
-                XmlText textnode1 = xmlDoc.CreateTextNode(profileName.ToString());
+                XmlText textnode1 = xmlDoc.CreateTextNode(profileName);
                 XmlText textnode2 = xmlDoc.CreateTextNode(imflag);
                 XmlText textnode3 = xmlDoc.CreateTextNode(avatars);
                 // Level is written as the literal "0". Wp gets the level variable and TWp gets
@@ -689,8 +681,7 @@ namespace wordgame
             IEnumerable<XElement> ct = from Country in xDoc.Descendants("Country") let CtName = Country.Element("id") select CtName;
             foreach (XElement ctName in ct)
             {
-                XElement item = ctName;
-                CB_Cr_country1.Items.Add(item.Value);
+                CB_Cr_country1.Items.Add(ctName.Value);
             }
             CB_Cr_country1.SelectedValue = LBl_ctryName1.Content.ToString().Trim();
 
@@ -701,8 +692,7 @@ namespace wordgame
             if (LB_Cr_avatar1.Items.Count == 0)
             foreach (XElement ctName in ctav)
             {
-                XElement item = ctName;
-                LB_Cr_avatar1.Items.Add(item.Value);
+                LB_Cr_avatar1.Items.Add(ctName.Value);
             }    
             // The profile's own avatar, as its image shows it, so Save keeps it.
             LB_Cr_avatar1.SelectedItem = System.IO.Path.GetFileNameWithoutExtension(((BitmapImage)IM_playerSelected1.Source).UriSource.OriginalString);
@@ -711,7 +701,7 @@ namespace wordgame
         private void BT_CR_edit1_Click(object sender, RoutedEventArgs e)
         {
            
-            string profileName = TB_Cr_Name1.Text.ToString().Trim();
+            string profileName = TB_Cr_Name1.Text.Trim();
 
             currentUser player = new currentUser();
             player.P_name = profileName;
@@ -790,7 +780,6 @@ namespace wordgame
 
             IEnumerable<XElement> varAvatar = from Opp in xDoc.Descendants("Opp").Where((Opp) => Opp.Element("Name").Value.Equals(SelectedOpp.Trim())) let ProfileName = Opp.Element("Image") select ProfileName;
             IEnumerable<XElement> varFlag = from Opp in xDoc.Descendants("Opp").Where((Opp) => Opp.Element("Name").Value.Equals(SelectedOpp.Trim())) let ProfileName = Opp.Element("Flag") select ProfileName;
-            IEnumerable<XElement> varCountry = from Opp in xDoc.Descendants("Opp").Where((Opp) => Opp.Element("Name").Value.Equals(SelectedOpp.Trim())) let ProfileName = Opp.Element("Country") select ProfileName;
             IEnumerable<XElement> varLevel = from Opp in xDoc.Descendants("Opp").Where((Opp) => Opp.Element("Name").Value.Equals(SelectedOpp.Trim())) let ProfileName = Opp.Element("Level") select ProfileName;
             IEnumerable<XElement> varCountryName = from Opp in xDoc.Descendants("Opp").Where((Opp) => Opp.Element("Name").Value.Equals(SelectedOpp.Trim())) let ProfileName = Opp.Element("Country") select ProfileName;
 
@@ -798,31 +787,27 @@ namespace wordgame
 
             foreach (XElement avatar in varAvatar)
             {
-                XElement item = avatar;
-                String x = item.Value;
+                String x = avatar.Value;
                 IM_oppSelected1.Source = new BitmapImage(new Uri(x, UriKind.Relative));
 
             }
 
             foreach (XElement pic in varFlag)
             {
-                XElement item = pic;
-                String x = item.Value;
+                String x = pic.Value;
                 IM_opp_Flag1.Source = new BitmapImage(new Uri(x, UriKind.Relative));
 
             }
 
             foreach (XElement levels in varLevel)
             {
-                XElement item = levels;
-                TB_opprLevel1.Text = item.Value;
+                TB_opprLevel1.Text = levels.Value;
 
             }
 
             foreach (XElement country in varCountryName)
             {
-                XElement item = country;
-                LBl_ctryNameOpp1.Content = item.Value;
+                LBl_ctryNameOpp1.Content = country.Value;
 
             }
             // ANY PROFILE IN THE OPPONENT LIST FREE EDITION
@@ -990,8 +975,7 @@ namespace wordgame
                         // SAVE NAME PARSE TO OPP
                         foreach (XElement game in varGame)
                         {
-                            XElement item = game;
-                            TB_oppname1.Text = item.Value;
+                            TB_oppname1.Text = game.Value;
                         }
                 }
             }
