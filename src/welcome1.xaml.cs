@@ -27,10 +27,8 @@ namespace wordgame
                 {
                     try
                     {
-                       XDocument doc = new XDocument();
-
                         // Load() is the method to open an XML document from disk.
-                       doc = XDocument.Load(str1_flname);
+                       XDocument.Load(str1_flname);
 
                        // startgame runs after the Gm.xwgd check below and outside this try, so
                        // an error in the main window doesn't overwrite Start.xwgd.
@@ -53,10 +51,8 @@ namespace wordgame
                 {
                     try
                     {
-                        XDocument doc = new XDocument();
-
                         // Load() is the method to open an XML document from disk.
-                        doc = XDocument.Load(str3_flname);
+                        XDocument.Load(str3_flname);
                     }
                     catch (Exception)
                     {
@@ -139,10 +135,7 @@ namespace wordgame
         /// </summary>
         void dispatcherTimer_Tick(object sender, EventArgs e)
         {
-            int tes;
-           tes = Convert.ToInt32(LB_timer1.Content);
-
-          progressBar1.Value = tes;
+          progressBar1.Value = Convert.ToInt32(LB_timer1.Content);
 
           LB_timer1.Content = (Convert.ToInt32(LB_timer1.Content) + 1).ToString();
 
