@@ -52,8 +52,8 @@ namespace wordgame
             string str_xpath2 = "//Level";
             XmlNode node_2Gm = doc_2Gm.SelectSingleNode(str_xpath2);
             // Throws if the element is missing, or FormatException if its text is not an integer.
-            int i_GmWp = Convert.ToInt32(node_2Gm.InnerText);
-            return i_GmWp;
+            int i_GmLevel = Convert.ToInt32(node_2Gm.InnerText);
+            return i_GmLevel;
         }
 
         public int M_getWp()
@@ -86,8 +86,8 @@ namespace wordgame
             doc_2Gm.LoadXml(node_Gm.OuterXml);
             string str_xpath2 = "//TWp";
             XmlNode node_2Gm = doc_2Gm.SelectSingleNode(str_xpath2);
-            int i_GmWp = Convert.ToInt32(node_2Gm.InnerText);
-            return i_GmWp;
+            int i_GmTWp = Convert.ToInt32(node_2Gm.InnerText);
+            return i_GmTWp;
         }
 
         public string M_getFlag()
