@@ -421,7 +421,7 @@ namespace wordgame
 
         }
 
-        private void button1_Click(object sender, RoutedEventArgs e)
+        private void BT_PlayStart1_Click(object sender, RoutedEventArgs e)
         {
             // LB_gameMode1 is a hidden label holding the chosen mode: "1" single game, "2" World
             // Cup, "3" load. Its initial "0" matches no case, so Play does nothing until a mode is
@@ -827,7 +827,7 @@ namespace wordgame
             }
         }
 
-        private void ListBoxItem_Selected_1(object sender, RoutedEventArgs e)
+        private void ListBoxItem_SingleGame_Selected(object sender, RoutedEventArgs e)
         {
             TB_select1.Text = "Select your opponent";
             BT_PlayStart1.IsEnabled = true;
@@ -853,7 +853,7 @@ namespace wordgame
         /// World Cup needs no opponent choice. The opponent panel shows a trophy and the name
         /// "World Cup", and Play is always enabled.
         /// </summary>
-        private void ListBoxItem_Selected_2(object sender, RoutedEventArgs e)
+        private void ListBoxItem_WorldCup_Selected(object sender, RoutedEventArgs e)
         {
             IM_globeStart1.Visibility = Visibility.Hidden;
             IM_globeStart1.Source = new BitmapImage(new Uri("globe_start.png", UriKind.Relative));
@@ -881,7 +881,7 @@ namespace wordgame
         /// <summary>
         /// Load mode reuses TB_oppname1 to carry the selected saved game's name to Play.
         /// </summary>
-        private void ListBoxItem_Selected_3(object sender, RoutedEventArgs e)
+        private void ListBoxItem_LoadGame_Selected(object sender, RoutedEventArgs e)
         {
             IM_globeStart1.Visibility = Visibility.Hidden;
             IM_globeStart1.Source = new BitmapImage(new Uri("globe_start.png", UriKind.Relative));
